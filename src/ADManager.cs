@@ -227,7 +227,7 @@ public class ADManager : MonoBehaviour
     public static void Failed()
     {
         if (PlayerPrefs.GetInt("RemoveAD") == 0){
-            if (Heyzap.HZInterstitialAd.IsAvailable())Heyzap.HZIncentivizedAd.Show();
+            if (Heyzap.HZInterstitialAd.IsAvailable())Heyzap.HZInterstitialAd.Show();
             else if (Advertisement.IsReady()) Advertisement.Show();
             else if (AppLovin.HasPreloadedInterstitial()) { AppLovin.ShowInterstitial(); AppLovin.PreloadInterstitial(); }
             else if (Admob.Instance().isInterstitialReady()) Admob.Instance().showInterstitial();
@@ -244,7 +244,7 @@ public class ADManager : MonoBehaviour
         if (PlayerPrefs.GetInt("RemoveAD") == 0){
                 if (Advertisement.IsReady()) Advertisement.Show();
                 else if (AppLovin.HasPreloadedInterstitial()) { AppLovin.ShowInterstitial(); AppLovin.PreloadInterstitial(); }
-                else if (Heyzap.HZInterstitialAd.IsAvailable()) Heyzap.HZIncentivizedAd.Show();
+                else if (Heyzap.HZInterstitialAd.IsAvailable()) Heyzap.HZInterstitialAd.Show();
 
                 else if (Admob.Instance().isInterstitialReady()) Admob.Instance().showInterstitial();
             else
@@ -260,7 +260,7 @@ public class ADManager : MonoBehaviour
         if (PlayerPrefs.GetInt("RemoveAD") == 0){
             if (Advertisement.IsReady()) Advertisement.Show();
             else if (AppLovin.HasPreloadedInterstitial()) { AppLovin.ShowInterstitial(); AppLovin.PreloadInterstitial(); }
-            else if (Heyzap.HZInterstitialAd.IsAvailable()) Heyzap.HZIncentivizedAd.Show();
+            else if (Heyzap.HZInterstitialAd.IsAvailable()) Heyzap.HZInterstitialAd.Show();
             else if (Admob.Instance().isInterstitialReady()) Admob.Instance().showInterstitial();
             else
             {
