@@ -8,7 +8,7 @@ using Heyzap;
 
 /// <summary>
 /// Singleton that survives scene loads. It starts every ad network once and exposes static
-/// show/hide calls gated by the "RemoveAD" pref.
+/// show/hide calls; the shows are gated by the "RemoveAD" pref.
 /// </summary>
 public class ADManager : MonoBehaviour
 {
@@ -134,10 +134,7 @@ public class ADManager : MonoBehaviour
 
     public static void HideBanner()
     {
-        if (PlayerPrefs.GetInt("RemoveAD") == 0)
-        {
-            Admob.Instance().removeBanner("defaultBanner");
-        }
+        Admob.Instance().removeBanner("defaultBanner");
     }
 
     public static void ShowNativeBannerSmallLeft(int pos)
@@ -146,14 +143,14 @@ public class ADManager : MonoBehaviour
         {
             // The last argument is the instance name that HideNativeBanner uses to remove this
             // banner.
-            Admob.Instance().showNativeBannerRelative(new AdSize(280, 80), pos, 0, "", "SR");
+            Admob.Instance().showNativeBannerRelative(new AdSize(280, 80), pos, 0, "", "SL");
         }
     }
     public static void ShowNativeBannerSmallRight(int pos)
     {
         if (PlayerPrefs.GetInt("RemoveAD") == 0)
         {
-            Admob.Instance().showNativeBannerRelative(new AdSize(280, 80), pos, 0, "", "SL");
+            Admob.Instance().showNativeBannerRelative(new AdSize(280, 80), pos, 0, "", "SR");
         }
     }
 
@@ -175,10 +172,7 @@ public class ADManager : MonoBehaviour
 
     public static void HideNativeBanner(string instance)
     {
-        if (PlayerPrefs.GetInt("RemoveAD") == 0)
-        {
-            Admob.Instance().removeNativeBanner(instance);
-        }
+        Admob.Instance().removeNativeBanner(instance);
     }
 
     public static void BackPress()

@@ -85,8 +85,8 @@ public class ADManagerTests
     [Fact]
     public void NativeBannersShowAndHideByInstanceName()
     {
-        Assert.Equal("AdMob native banner 280x80 at position 0: SR", Run(() => ADManager.ShowNativeBannerSmallLeft(0)));
-        Assert.Equal("AdMob native banner 280x80 at position 1: SL", Run(() => ADManager.ShowNativeBannerSmallRight(1)));
+        Assert.Equal("AdMob native banner 280x80 at position 0: SL", Run(() => ADManager.ShowNativeBannerSmallLeft(0)));
+        Assert.Equal("AdMob native banner 280x80 at position 1: SR", Run(() => ADManager.ShowNativeBannerSmallRight(1)));
         Assert.Equal("AdMob native banner 280x132 at position 2: M", Run(() => ADManager.ShowNativeBannerMedium(2)));
         Assert.Equal("AdMob native banner 280x250 at position 3: L", Run(() => ADManager.ShowNativeBannerLarge(3)));
         Assert.Equal("AdMob native banner removed: M", Run(() => ADManager.HideNativeBanner("M")));
@@ -144,7 +144,6 @@ public class ADManagerTests
         {
             ADManager.ShowBanner(1);
             ADManager.ShowNativeBannerLarge(0);
-            ADManager.HideAllADS();
             ADManager.ShowStartappSplash();
             ADManager.BackPress();
             ADManager.Failed();
@@ -152,5 +151,7 @@ public class ADManagerTests
             ADManager.Paused();
             managerObject.SendMessage("Update");
         }));
+        // Banners shown before the purchase still hide.
+        Assert.EndsWith("L\nAdMob banner removed: defaultBanner", Run(ADManager.HideAllADS));
     }
 }
